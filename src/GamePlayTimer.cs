@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Measures time since this component started, using scaled Time.time.
+/// </summary>
+public class GamePlayTimer : MonoBehaviour
+{
+    private TimeSpan startTime;
+    public TimeSpan ellapsedTime;
+
+    void Start()
+    {
+        startTime = TimeSpan.FromSeconds(Time.time);
+    }
+
+    void Update()
+    {
+        // Time.time stops advancing while timeScale is 0, so pauses do not count.
+        var now = TimeSpan.FromSeconds(Time.time);
+        ellapsedTime = now - startTime;
+    }
+
+    public void RegisterPlayTime()
+    {
+    }
+
+}

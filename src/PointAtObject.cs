@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PointAtObject : MonoBehaviour
+{
+    public Transform target;
+    public Transform CarPossition;
+
+    void Update()
+    {
+
+        transform.LookAt(target.transform.position);
+        transform.position = CarPossition.position + Vector3.up*3;
+    }
+}
