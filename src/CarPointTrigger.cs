@@ -17,8 +17,10 @@ public class CarPointTrigger : MonoBehaviour
     {
         if (other.tag == "Car")
         {
-            RegisterEvent();
+            // The collect sound goes first, so that an unlock sound played by RegisterEvent
+            // is not cut off by it on the shared source.
             Game.AudioController.PlayCarPointCollectedSound();
+            RegisterEvent();
         }
     }
 

@@ -40,6 +40,24 @@ public class GameController : MonoBehaviour
 
     void Start()
     {
+        // The saved car and track are switched on and the others off.
+        CurrentCar = Cars.First(car => car.carType.ToString() == PlayerInfoPrefs.CurrentCar);
+        CurrentTrack = Tracks.First(track => track.trackType.ToString() == PlayerInfoPrefs.CurrentTrack);
+        foreach (var car in Cars)
+        {
+            car.gameObject.SetActive(car == CurrentCar);
+        }
+        foreach (var track in Tracks)
+        {
+            if (track == CurrentTrack) track.Activate();
+            else track.Disactivate();
+        }
+        var carController = CurrentCar.GetComponent<RCCCarControllerV2>();
+        distanceCounter.carController = carController;
+        CarCamera.playerCar = CurrentCar.transform;
+        // The engine is held at 0 torque until RaceStarted gives it back at the end of the countdown.
+        holderForCarTorqueValueOfCurrentCar = carController.engineTorque;
+        carController.engineTorque = 0;
     }
 
 
@@ -54,7 +72,6 @@ public class GameController : MonoBehaviour
         PlayerInfoPrefs.WasGamePlayed = true;
         RacingUI.SetActive(false);
         this.CarCamera.gameObject.SetActive(false);
-        // CurrentTrack is never assigned here, so this needs it set before a race ends.
         CurrentTrack.TrackSkyCamera.SetActive(true);
     }
 
@@ -141,8 +158,7 @@ public class GameController : MonoBehaviour
 
     public void RaceStarted()
     {
-        // The stored torque was never set here, so this restores 0 unless it is assigned
-        // elsewhere.
+        // Gives back the torque that Start held.
         CurrentCar.GetComponent<RCCCarControllerV2>().engineTorque = holderForCarTorqueValueOfCurrentCar;
     }
 

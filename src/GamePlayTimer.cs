@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GamePlayTimer : MonoBehaviour
 {
+    private const string PlayTimeKey = "PlayTimeKey";
     private TimeSpan startTime;
     public TimeSpan ellapsedTime;
 
@@ -21,8 +22,12 @@ public class GamePlayTimer : MonoBehaviour
         ellapsedTime = now - startTime;
     }
 
+    /// <summary>
+    /// Adds this visit's time to the time kept before, so play time adds up across visits.
+    /// </summary>
     public void RegisterPlayTime()
     {
+        GamePrefs.SaveTimeSpanToPrefs(PlayTimeKey, GamePrefs.GetTimeSpanFromPrefs(PlayTimeKey) + ellapsedTime);
     }
 
 }

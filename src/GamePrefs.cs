@@ -83,14 +83,15 @@ public static class GamePrefs
     }
 
     /// <summary>
-    /// Reads only, like GetTimeSpanFromPrefs; nothing here writes the _m, _s or _ms keys.
+    /// Writes the _m, _s and _ms keys that GetTimeSpanFromPrefs reads; minutes are whole minutes
+    /// and may exceed 59.
     /// </summary>
-    public static TimeSpan SaveTimeSpanToPrefs(string key)
+    public static void SaveTimeSpanToPrefs(string key, TimeSpan time)
     {
-        int minutes = PlayerPrefs.GetInt(key + "_m");
-        int seconds = PlayerPrefs.GetInt(key + "_s");
-        int miliseconds = PlayerPrefs.GetInt(key + "_ms");
-        return new TimeSpan(0, 0, minutes, seconds, miliseconds);
+        PlayerPrefs.SetInt(key + "_m", (int) time.TotalMinutes);
+        PlayerPrefs.SetInt(key + "_s", time.Seconds);
+        PlayerPrefs.SetInt(key + "_ms", time.Milliseconds);
+        PlayerPrefs.Save();
     }
 
     /// <summary>

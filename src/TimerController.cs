@@ -59,7 +59,7 @@ public class TimerController : MonoBehaviour
 
     public TimeSpan GetTime()
     {
-        // Built from fields never assigned here, so this returns zero.
+        // Built from the time last shown on screen.
         _currentRaceTime = new TimeSpan(0, 0, (int) _raceTimeMinutes, (int) _raceTimeSeconds, (int) _raceTimeMiliseconds);
         return _currentRaceTime;
     }
@@ -74,6 +74,9 @@ public class TimerController : MonoBehaviour
 
     void DisplayTime(TimeSpan time)
     {
+        _raceTimeMinutes = time.Minutes;
+        _raceTimeSeconds = time.Seconds;
+        _raceTimeMiliseconds = time.Milliseconds;
         MinutesOnScreen.text = time.Minutes.ToString("D2");
         SecondsOnScreen.text = time.Seconds.ToString("D2");
         // Three-digit milliseconds stay three digits; only values under 10 get padding.

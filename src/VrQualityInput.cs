@@ -19,13 +19,16 @@ public class VrQualityInput : MonoBehaviour
 
     public void OnLowQualityButtonClicked()
     {
+        QualitySettings.SetQualityLevel(0);
     }
 
     public void OnMediumQualityButtonClicked()
     {
+        QualitySettings.SetQualityLevel(1);
     }
 
     public void OnHighQualityButtonClicked()
     {
+        QualitySettings.SetQualityLevel(2);
     }
 }

@@ -18,14 +18,14 @@ namespace UnityEngine
         {
             obj.destroyed = true;
             var gameObject = obj as GameObject;
-            if (gameObject != null)
+            if ((object)gameObject != null)
             {
                 GameObject.scene.Remove(gameObject);
-                foreach (var component in gameObject.components) component.destroyed = true;
-                foreach (var child in GameObject.scene.Where(g => g.transform.parent == gameObject.transform).ToList()) Destroy(child);
+                foreach (var part in gameObject.components) part.destroyed = true;
+                foreach (var child in GameObject.scene.Where(g => ReferenceEquals(g.transform.parent, gameObject.transform)).ToList()) Destroy(child);
             }
-            var asComponent = obj as Component;
-            if (asComponent != null) asComponent.gameObject.components.Remove(asComponent);
+            var component = obj as Component;
+            if ((object)component != null) component.gameObject.components.Remove(component);
         }
 
         /// <summary>The first component of type T on an active object of the scene.</summary>
