@@ -26,6 +26,18 @@ public class GameScene
         get { return GameController.Cars.Single(car => car.gameObject.activeSelf); }
     }
 
+    /// <summary>The gaze pointer clicks the Button on the gazed object.</summary>
+    public static void Click(Component gazed)
+    {
+        gazed.GetComponent<Button>().onClick.Invoke();
+    }
+
+    /// <summary>The current car drives into the trigger.</summary>
+    public void Enter(Component trigger)
+    {
+        trigger.gameObject.SendMessage("OnTriggerEnter", CurrentCar.GetComponent<Collider>());
+    }
+
     public static GameScene Build()
     {
         var scene = new GameScene();

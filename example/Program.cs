@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// The engine's part: loads the game scene, builds it as the scene file would and plays one session
@@ -20,7 +19,7 @@ public static class Program
         ShowCar();
 
         Console.WriteLine("Gaze click on the Bugatti button");
-        Click(scene.Menu.SelectBugattiButton);
+        GameScene.Click(scene.Menu.SelectBugattiButton);
         Console.WriteLine("Scene loaded: {0}; saved car {1}, car chosen {2}", Application.loadedLevelName, PlayerInfoPrefs.CurrentCar, PlayerInfoPrefs.WasCarChoosen);
         scene = GameScene.Build();
         EngineLoop.Step(0.02f);
@@ -45,7 +44,7 @@ public static class Program
         {
             EngineLoop.Play(7.5f);
             car.transform.position = checkPoint.transform.position;
-            checkPoint.gameObject.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+            scene.Enter(checkPoint);
             var timer = scene.Timer;
             Console.WriteLine("{0} reached: race time {1}:{2}:{3}, distance {4:F0} m", checkPoint.name,
                 timer.MinutesOnScreen.text, timer.SecondsOnScreen.text, timer.MiliSecondsOnScreen.text,
@@ -61,7 +60,7 @@ public static class Program
         controller.speed = 0;
         foreach (var point in scene.CarPoints)
         {
-            point.gameObject.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+            scene.Enter(point);
             Console.WriteLine("{0} entered: {1} shown, collected window {2}, sound '{3}', removed {4}", point.name,
                 game.CarPointsCollected.text, game.CarPointCollectedWindow.activeSelf, scene.Audio.AudioScource.clip, point == null);
             if (game.NewCarUnlockedWindow.activeSelf) break;
@@ -75,11 +74,11 @@ public static class Program
         EngineLoop.Play(2.5f);
         Console.WriteLine("Time scale {0}, volume {1}, collected window {2}", Time.timeScale, AudioListener.volume, game.CarPointCollectedWindow.activeSelf);
 
-        Click(scene.Sound.soundOnButton);
+        GameScene.Click(scene.Sound.soundOnButton);
         Console.WriteLine("Sound button: volume {0}, sound-off button shown {1}", AudioListener.volume, scene.Sound.soundOffButton.gameObject.activeSelf);
-        Click(scene.Quality.highButton);
+        GameScene.Click(scene.Quality.highButton);
         Console.WriteLine("High quality button: quality level {0}", QualitySettings.GetQualityLevel());
-        Click(scene.Motorbike.StartStopButton);
+        GameScene.Click(scene.Motorbike.StartStopButton);
         EngineLoop.Step(0.02f);
         Console.WriteLine("Motorbike button: label {0}, bike accelerating {1}", scene.Motorbike.StartStopButton.buttonText.text, scene.Motorbike.bikeControl.isAcceling);
 
@@ -88,12 +87,6 @@ public static class Program
         Console.WriteLine("Menu: loading image '{0}', see ranks {1}, play time saved {2}, points saved {3}; scene loaded: {4}",
             game.LoadingImage.sprite, PlayerInfoPrefs.SeeRanks, GamePrefs.GetTimeSpanFromPrefs("PlayTimeKey"),
             PlayerInfoPrefs.CarPointsCollected, Application.loadedLevelName);
-    }
-
-    /// <summary>The gaze pointer clicks the Button on the gazed object.</summary>
-    private static void Click(Component gazed)
-    {
-        gazed.GetComponent<Button>().onClick.Invoke();
     }
 
     private static void ShowCar()

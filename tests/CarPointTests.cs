@@ -10,7 +10,7 @@ public class CarPointTests : SceneTest
         var scene = Start();
         var game = scene.GameController;
         var point = scene.CarPoints[4];
-        Enter(point, scene);
+        scene.Enter(point);
 
         Assert.Equal("1/15", game.CarPointsCollected.text);
         Assert.True(game.CarPointCollectedWindow.activeSelf);
@@ -35,7 +35,7 @@ public class CarPointTests : SceneTest
     {
         var scene = Start();
         var game = scene.GameController;
-        foreach (var point in scene.CarPoints.Take(3)) Enter(point, scene);
+        foreach (var point in scene.CarPoints.Take(3)) scene.Enter(point);
 
         Assert.True(game.NewCarUnlockedWindow.activeSelf);
         Assert.Equal("LGallardo image", game.NewCarUnlockedImage.sprite.name);

@@ -18,7 +18,7 @@ public class MenuTests : SceneTest
         {
             PlayerInfoPrefs.WasCarChoosen = false;
             var cars = scene.GameController.Cars;
-            Click(choice.Button(scene.Menu));
+            GameScene.Click(choice.Button(scene.Menu));
 
             Assert.All(cars, car => Assert.False(car.gameObject.activeSelf));
             Assert.Equal(choice.Car, PlayerInfoPrefs.CurrentCar);
@@ -36,13 +36,13 @@ public class MenuTests : SceneTest
     public void SoundButtonsSwitchTheVolumeAndEachOther()
     {
         var sound = Start().Sound;
-        Click(sound.soundOnButton);
+        GameScene.Click(sound.soundOnButton);
         Assert.Equal(0, AudioListener.volume);
         Assert.False(sound.soundOnButton.gameObject.activeSelf);
         Assert.True(sound.soundOffButton.gameObject.activeSelf);
 
         EngineLoop.Step(0.02f);
-        Click(sound.soundOffButton);
+        GameScene.Click(sound.soundOffButton);
         Assert.Equal(1, AudioListener.volume);
         Assert.True(sound.soundOnButton.gameObject.activeSelf);
         Assert.False(sound.soundOffButton.gameObject.activeSelf);
@@ -52,11 +52,11 @@ public class MenuTests : SceneTest
     public void QualityButtonsSetTheQualityLevel()
     {
         var quality = Start().Quality;
-        Click(quality.highButton);
+        GameScene.Click(quality.highButton);
         Assert.Equal(2, QualitySettings.GetQualityLevel());
-        Click(quality.mediumButton);
+        GameScene.Click(quality.mediumButton);
         Assert.Equal(1, QualitySettings.GetQualityLevel());
-        Click(quality.lowButton);
+        GameScene.Click(quality.lowButton);
         Assert.Equal(0, QualitySettings.GetQualityLevel());
     }
 
@@ -67,12 +67,12 @@ public class MenuTests : SceneTest
         Assert.Equal("Start", motorbike.StartStopButton.buttonText.text);
         Assert.False(motorbike.bikeControl.isAcceling);
 
-        Click(motorbike.StartStopButton);
+        GameScene.Click(motorbike.StartStopButton);
         EngineLoop.Step(0.02f);
         Assert.Equal("STOP", motorbike.StartStopButton.buttonText.text);
         Assert.True(motorbike.bikeControl.isAcceling);
 
-        Click(motorbike.StartStopButton);
+        GameScene.Click(motorbike.StartStopButton);
         EngineLoop.Step(0.02f);
         Assert.Equal("START", motorbike.StartStopButton.buttonText.text);
         Assert.False(motorbike.bikeControl.isAcceling);

@@ -77,11 +77,11 @@ public class RaceTests : SceneTest
         Assert.Equal(new[] { 0 }, on());
         for (var i = 0; i < 3; i++)
         {
-            Enter(scene.CheckPoints[i], scene);
+            scene.Enter(scene.CheckPoints[i]);
             Assert.Equal(new[] { i + 1 }, on());
         }
         Assert.False(PlayerInfoPrefs.WasGamePlayed);
-        Enter(scene.CheckPoints[3], scene);
+        scene.Enter(scene.CheckPoints[3]);
 
         var game = scene.GameController;
         Assert.True(PlayerInfoPrefs.WasGamePlayed);

@@ -10,7 +10,7 @@ public class SceneScriptTests : SceneTest
     {
         var button = Start().Quality.lowButton;
         Assert.False(button.GetComponent<AudioSource>().isPlaying);
-        Click(button);
+        GameScene.Click(button);
         Assert.True(button.GetComponent<AudioSource>().isPlaying);
     }
 

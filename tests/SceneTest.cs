@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The stand-in engine's state is static, so the tests run one at a time.
@@ -23,17 +22,6 @@ public abstract class SceneTest
         var scene = GameScene.Build();
         EngineLoop.Step(0.02f);
         return scene;
-    }
-
-    /// <summary>The gaze pointer clicks the Button on the gazed object.</summary>
-    protected static void Click(Component gazed)
-    {
-        gazed.GetComponent<Button>().onClick.Invoke();
-    }
-
-    protected static void Enter(Component trigger, GameScene scene)
-    {
-        trigger.gameObject.SendMessage("OnTriggerEnter", scene.CurrentCar.GetComponent<Collider>());
     }
 
     /// <summary>Plays frames until the countdown text goes off.</summary>
