@@ -171,10 +171,9 @@ namespace UnityEngine
             Invocation due;
             while ((due = invokes.Where(i => i.time <= Time.time).OrderBy(i => i.time).FirstOrDefault()) != null)
             {
-                if (due.repeatRate > 0) due.time += due.repeatRate;
+                if (due.repeatRate > 0 && due.target != null) due.time += due.repeatRate;
                 else invokes.Remove(due);
-                if (due.target == null) invokes.Remove(due);
-                else due.target.Call(due.method);
+                if (due.target != null) due.target.Call(due.method);
             }
         }
 
@@ -187,11 +186,10 @@ namespace UnityEngine
         /// <summary>Starts the engine anew: no objects, prefs, invokes or loaded level.</summary>
         public static void Reset()
         {
-            foreach (var gameObject in GameObject.scene.ToList()) Object.Destroy(gameObject);
-            invokes.Clear();
-            PlayerPrefs.DeleteAll();
+            // Unloads the scene and its invokes, leaving no level loaded.
             Application.levels.Clear();
-            Application.loadedLevel = -1;
+            Application.LoadLevel(-1);
+            PlayerPrefs.DeleteAll();
             Time.time = 0;
             Time.timeScale = 1;
             AudioListener.volume = 1;
