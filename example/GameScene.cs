@@ -130,6 +130,7 @@ public class GameScene
         {
             var display = Add<MenuDisplayController>(car.name + " display", menu.gameObject);
             display.correspondingCar = car;
+            Child(car.name + " model", display.gameObject);
             return display;
         }).ToArray();
         menu.SelectAudiButton = buttons[0];

@@ -171,6 +171,9 @@ public class GameController : MonoBehaviour
 
     public void RestartGameInWindow()
     {
+        // Restores time and volume in case the restart comes from the paused unlock window.
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
         GamePlayTimer.RegisterPlayTime();
         Application.LoadLevel(Application.loadedLevelName);
     }

@@ -10,14 +10,15 @@ public class MenuDisplayController : MonoBehaviour {
 	
 	void Update () {
 	
-		// Polled every frame, so the menu mirrors its car's active state.
+		// Polled every frame, so the menu mirrors its car's active state. Its children are switched
+		// rather than this object, whose Update would stop once it was inactive.
 		if (correspondingCar.activeInHierarchy == true) {
 
-			this.gameObject.SetActive (true);
+			foreach (Transform child in transform) child.gameObject.SetActive (true);
 		
 		} else {
 
-			this.gameObject.SetActive (false);
+			foreach (Transform child in transform) child.gameObject.SetActive (false);
 
 		}
 	}

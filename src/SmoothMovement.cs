@@ -45,14 +45,14 @@ public class SmoothMovement : MonoBehaviour {
 
         if (rotate)
         {
-            // Compares quaternion z components rather than angles, so the step is a fraction of
-            // that gap in degrees.
-            var animationSpeed = rotateSpeed * Mathf.Abs((transform.rotation.z - target.rotation.z)) * Time.deltaTime;
-            if (transform.rotation.z < target.rotation.z)
+            // The z angle gap in degrees, taken the short way round, sets the step and its direction.
+            var angleGap = Mathf.DeltaAngle(transform.eulerAngles.z, target.eulerAngles.z);
+            var animationSpeed = rotateSpeed * Mathf.Abs(angleGap) * Time.deltaTime;
+            if (angleGap > 0)
             {
                 transform.Rotate(new Vector3(0,0,animationSpeed));
             }
-            if (transform.rotation.z > target.rotation.z)
+            if (angleGap < 0)
             {
                 transform.Rotate(new Vector3(0, 0, -animationSpeed));
             }

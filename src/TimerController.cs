@@ -79,7 +79,7 @@ public class TimerController : MonoBehaviour
         _raceTimeMiliseconds = time.Milliseconds;
         MinutesOnScreen.text = time.Minutes.ToString("D2");
         SecondsOnScreen.text = time.Seconds.ToString("D2");
-        // Three-digit milliseconds stay three digits; only values under 10 get padding.
-        MiliSecondsOnScreen.text = time.Milliseconds.ToString("D2");
+        // Milliseconds are padded to three digits, so 50 shows as 050.
+        MiliSecondsOnScreen.text = time.Milliseconds.ToString("D3");
     }
 }

@@ -202,7 +202,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component
+    public class Transform : Component, System.Collections.IEnumerable
     {
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
@@ -217,6 +217,14 @@ namespace UnityEngine
             var yaw = Math.Atan2(direction.x, direction.z) * 180 / Math.PI;
             rotation = Quaternion.Euler((float)pitch, (float)yaw, 0);
         }
+
+        /// <summary>The children, as a foreach over a transform walks them.</summary>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return GameObject.scene.Select(g => g.transform).Where(t => ReferenceEquals(t.parent, this)).ToList().GetEnumerator();
+        }
+
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         /// <summary>Rotates by Euler angles in degrees, about the object's own axes.</summary>
         public void Rotate(Vector3 eulers)
@@ -275,6 +283,19 @@ namespace UnityEngine
             return new Quaternion(ax * sin, ay * sin, az * sin, (float)Math.Cos(half));
         }
 
+        /// <summary>The angles, in degrees from 0 to 360, that Euler turns back into this rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                var pitch = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (w * x - y * z))));
+                var yaw = Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
+                var roll = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
+                Func<double, float> degrees = radians => (float)((radians * 180 / Math.PI + 360) % 360);
+                return new Vector3(degrees(pitch), degrees(yaw), degrees(roll));
+            }
+        }
+
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(
@@ -288,6 +309,15 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) { return Math.Abs(f); }
+
+        /// <summary>The shortest signed difference from one angle to another, in degrees.</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            var delta = (target - current) % 360;
+            if (delta > 180) delta -= 360;
+            if (delta < -180) delta += 360;
+            return delta;
+        }
     }
 
     public static class Time

@@ -48,8 +48,12 @@ public class LeavingTests : SceneTest
 
         game = Start().GameController;
         EngineLoop.Play(30);
+        Time.timeScale = 0;
+        AudioListener.volume = 0;
         game.RestartGameInWindow();
         Assert.True(game == null);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
         Assert.InRange(GamePrefs.GetTimeSpanFromPrefs("PlayTimeKey").TotalSeconds, 69.9, 70.1);
     }
 

@@ -67,7 +67,7 @@ public class PrefsTests : SceneTest
         Assert.Equal("<color=green>ok</color>", DebugLogger.SuccessMessage("ok"));
         Assert.Equal("<color=red>no</color>", DebugLogger.ErrorMessage("no"));
         Assert.Equal("<color=blue>info</color>", DebugLogger.InfoMessage("info"));
-        Assert.Equal("01:02:05", new TimeSpan(0, 0, 1, 2, 5).ToRaceTimeString());
+        Assert.Equal("01:02:005", new TimeSpan(0, 0, 1, 2, 5).ToRaceTimeString());
         Assert.Equal("01:02:123", new TimeSpan(0, 0, 1, 2, 123).ToRaceTimeString());
 
         var window = new GameObject("Window").AddComponent<WindowController>();

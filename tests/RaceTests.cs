@@ -57,12 +57,12 @@ public class RaceTests : SceneTest
     {
         var scene = Start();
         PlayCountdown(scene);
-        EngineLoop.Play(12.34f);
+        EngineLoop.Play(12.05f);
 
         var time = scene.Timer.GetTime();
-        Assert.InRange(time.TotalSeconds, 12, 13);
+        Assert.InRange(time.TotalSeconds, 12, 12.1);
         Assert.Equal(scene.Timer.SecondsOnScreen.text, time.Seconds.ToString("D2"));
-        Assert.Equal(scene.Timer.MiliSecondsOnScreen.text, time.Milliseconds.ToString("D2"));
+        Assert.Equal(scene.Timer.MiliSecondsOnScreen.text, time.Milliseconds.ToString("D3"));
     }
 
     [Fact]

@@ -57,7 +57,10 @@ public class SceneScriptTests : SceneTest
         Assert.Equal(-14, highlight.transform.position.y, 3);
         Assert.Equal(1.5f, highlight.transform.localScale.x, 3);
         Assert.Equal(1, highlight.transform.localScale.z);
-        Assert.InRange(highlight.transform.rotation.z, 0.0001f, highlight.target.rotation.z);
+        Assert.Equal(9, highlight.transform.eulerAngles.z, 2);
+        highlight.target.rotation = Quaternion.Euler(0, 0, 270);
+        EngineLoop.Step(0.1f);
+        Assert.Equal(-0.9f, Mathf.DeltaAngle(0, highlight.transform.eulerAngles.z), 2);
         EngineLoop.Play(5);
         Assert.Equal(highlight.target.position, highlight.transform.position);
     }
