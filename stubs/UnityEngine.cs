@@ -22,7 +22,7 @@ namespace UnityEngine
             {
                 GameObject.scene.Remove(gameObject);
                 foreach (var part in gameObject.components) part.destroyed = true;
-                foreach (var child in GameObject.scene.Where(g => ReferenceEquals(g.transform.parent, gameObject.transform)).ToList()) Destroy(child);
+                foreach (Transform child in gameObject.transform) Destroy(child.gameObject);
             }
             var component = obj as Component;
             if ((object)component != null) component.gameObject.components.Remove(component);
