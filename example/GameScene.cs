@@ -32,6 +32,12 @@ public class GameScene
         gazed.GetComponent<Button>().onClick.Invoke();
     }
 
+    /// <summary>Whether the display's car model is switched on.</summary>
+    public static bool Shown(MenuDisplayController display)
+    {
+        return display.transform.Cast<Transform>().Single().gameObject.activeSelf;
+    }
+
     /// <summary>The current car drives into the trigger.</summary>
     public void Enter(Component trigger)
     {

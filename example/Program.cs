@@ -94,6 +94,6 @@ public static class Program
         var car = scene.CurrentCar;
         Console.WriteLine("Car switched on: {0} (engine torque {1}); track {2}; menu displays shown: {3}", car.carType,
             car.GetComponent<RCCCarControllerV2>().engineTorque, scene.GameController.Tracks.Single(track => track.gameObject.activeSelf).name,
-            string.Join(", ", scene.Displays.Where(display => display.transform.Cast<Transform>().Single().gameObject.activeSelf)));
+            string.Join(", ", scene.Displays.Where(GameScene.Shown)));
     }
 }

@@ -28,22 +28,17 @@ public class MenuTests : SceneTest
 
             scene = Start();
             Assert.Equal(choice.Car, scene.CurrentCar.carType.ToString());
-            Assert.Equal(new[] { choice.Car + " display" }, scene.Displays.Where(Shown).Select(display => display.name));
+            Assert.Equal(new[] { choice.Car + " display" }, scene.Displays.Where(GameScene.Shown).Select(display => display.name));
         }
 
         // A display follows its car off and on again.
         var current = scene.CurrentCar.gameObject;
         current.SetActive(false);
         EngineLoop.Step(0.02f);
-        Assert.DoesNotContain(scene.Displays, Shown);
+        Assert.DoesNotContain(scene.Displays, GameScene.Shown);
         current.SetActive(true);
         EngineLoop.Step(0.02f);
-        Assert.Single(scene.Displays, Shown);
-    }
-
-    private static bool Shown(MenuDisplayController display)
-    {
-        return display.transform.Cast<Transform>().Single().gameObject.activeSelf;
+        Assert.Single(scene.Displays, GameScene.Shown);
     }
 
     [Fact]
